@@ -69,7 +69,11 @@ namespace UnityEngine
 		{
 			get
 			{
-				return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+				float s = Math.Clamp(2 * (w * x - y * z), -1, 1);
+				// Looking straight up or down, yaw and roll turn about the same axis: all of it is yaw.
+				if (Math.Abs(s) > 0.9999f)
+					return new Vector3(Degrees(Math.Sign(s) * Math.PI / 2), Degrees(Math.Atan2(2 * (w * y - x * z), 1 - 2 * (y * y + z * z))), 0);
+				return new Vector3(Degrees(Math.Asin(s)),
 					Degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
 					Degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
 			}
@@ -77,8 +81,7 @@ namespace UnityEngine
 
 		static float Degrees(double radians)
 		{
-			float d = (float)(radians / Rad) % 360;
-			return d < 0 ? d + 360 : d;
+			return ((float)(radians / Rad) % 360 + 360) % 360;
 		}
 
 		// The rotation that looks along direction with Y up.
