@@ -123,6 +123,7 @@ public class AdsManager{
 	
 	//HeyZap Ads
 	public static void ShowHZInterstitialAd(){
+		HZInterstitialAd.show("default");
 	}
 	
 	public static void ShowHZVideoAd() { 

@@ -16,12 +16,15 @@ public class CameraMove : MonoBehaviour {
         waypoint=new Vector3[2];
         waypoint[0]=GameObject.Find ("CameraWaypoint1").transform.position;
         waypoint[1]=GameObject.Find ("CameraWaypoint2").transform.position;
+		journeyLength=Vector3.Distance(waypoint[0],waypoint[1]);
 	}
 	
 	public virtual void Update()
 	{
 		if(isTrigger)
 		{
+			// Goes from the first waypoint to the second at speed units per second and stops there.
+			transform.position=Vector3.Lerp(waypoint[0],waypoint[1],(Time.time-startTime)*speed/journeyLength);
 		}
 	}
 	
@@ -31,6 +34,7 @@ public class CameraMove : MonoBehaviour {
 		if(GUI.Button(new Rect(Screen.width*0.1f,Screen.height*0.1f,Screen.width*0.1f,Screen.height*0.05f),"Move Camera"))
 		{
 			isTrigger=true;
+			startTime=Time.time;
 		}
     }
 }
