@@ -1,6 +1,6 @@
 // Stand-in for the Heyzap ad SDK (no ad network can be reached here): start loads one "default"
-// ad of each kind, show uses a video or incentivized ad up and fetch loads the next; each call
-// prints one line naming the ad kind and its tag.
+// video and incentivized ad, show uses it up and fetch loads the next; each call prints one line
+// naming the ad kind and its tag.
 using System;
 using System.Collections.Generic;
 
@@ -21,7 +21,7 @@ public class HeyzapAds
 	{
 		if (!started)
 			Console.WriteLine("Heyzap: not started, " + kind + " " + tag + " not shown");
-		else if (loaded.Remove(tag))
+		else if (loaded == null || loaded.Remove(tag))
 			Console.WriteLine("Heyzap: " + kind + " " + tag + " shown");
 		else
 			Console.WriteLine("Heyzap: no " + kind + " " + tag + " loaded");
@@ -34,11 +34,11 @@ public class HeyzapAds
 	}
 }
 
-// The interstitial is fetched again by the SDK after each show, so one is always there once
+// The SDK fetches the next interstitial itself after each show, so one is always there once
 // started.
 public class HZInterstitialAd
 {
-	public static void show(string tag) { HeyzapAds.Show("interstitial", tag, new HashSet<string> { tag }); }
+	public static void show(string tag) { HeyzapAds.Show("interstitial", tag, null); }
 }
 
 public class HZVideoAd
