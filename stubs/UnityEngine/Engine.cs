@@ -30,7 +30,6 @@ namespace UnityEngine
 		// A fresh run: empty scene, time 0, then the level is built.
 		public static void Start(int first)
 		{
-			objects.ToList().ForEach(g => g.Kill());
 			invokes.Clear();
 			destroys.Clear();
 			coroutines.Clear();
@@ -41,7 +40,7 @@ namespace UnityEngine
 			level = null;
 			quit = false;
 			Time.time = 0;
-			builder(first);
+			Load(first);
 		}
 
 		public static void Frame()
@@ -81,12 +80,18 @@ namespace UnityEngine
 			{
 				int next = level.Value;
 				level = null;
-				objects.ToList().ForEach(g => g.Kill());
-				builder(next);
+				Load(next);
 			}
 			tap = null;
 			key = null;
 			Time.time += Time.deltaTime;
+		}
+
+		// Every scene object is destroyed, then the host's builder makes the level's.
+		static void Load(int l)
+		{
+			objects.ToList().ForEach(g => g.Kill());
+			builder(l);
 		}
 
 		static List<MonoBehaviour> Live()
