@@ -16,7 +16,7 @@ public class AdsManager{
 	private static string LEADBOLT_INTERSTITIAL_ID  = "YOUR_LEADBOLT_INTERSTITIAL_ID";
 	private static string LEADBOLT_OFFERWALL_ID  = "YOUR_LEADBOLT_OFFERWALL_ID";
 	private static string LEADBOLT_AUDIO_ID  = "YOUR_LEADBOLT_AUDIO_ID";
-	private static string HeyzAp_ID = "YOUR_HEYZAP_PUBLISHER_ID";
+	private static string HEYZAP_ID = "YOUR_HEYZAP_PUBLISHER_ID";
 	
 	private AdsManager()
 	{
@@ -33,7 +33,7 @@ public class AdsManager{
 	public static void OnEnable()
 	{
 		// Heyzap must be started before any HZ show, fetch or isAvailable call in this class.
-		HeyzapAds.start(HeyzAp_ID, HeyzapAds.FLAG_NO_OPTIONS);
+		HeyzapAds.start(HEYZAP_ID, HeyzapAds.FLAG_NO_OPTIONS);
 	}
 	//gets the controller instance and load the ads
 	public void InitiateAds()
@@ -149,7 +149,7 @@ public class AdsManager{
 	}
 	
 	//Ad Button Implementation
-	private static int Rnd;
+	private static int nextAd;
 	
 	/// <summary>
 	/// Cycles through five ad types in order, one per tap, so repeated taps spread impressions
@@ -157,13 +157,13 @@ public class AdsManager{
 	/// </summary>
 	public static void ShowAd(){
 		
-		// Rnd only ever grows by one per call, so this resets it after case 4 and the sequence
+		// nextAd only ever grows by one per call, so this resets it after case 4 and the sequence
 		// restarts at 0.
-		if (Rnd > 4) {
-			Rnd = 0;
+		if (nextAd > 4) {
+			nextAd = 0;
 		}
 		
-		switch(Rnd){
+		switch(nextAd){
 			
 		case 0:
 			HZInterstitialAd.show("default");
@@ -190,6 +190,6 @@ public class AdsManager{
 		}
 
 		// Incremented after the switch, so the first call shows case 0 and the fifth shows case 4.
-		Rnd ++;
+		nextAd ++;
 	}
 }

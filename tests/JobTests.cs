@@ -20,7 +20,7 @@ public class JobTests
 		PlayerPrefs.DeleteAll();
 		PlayerRotation.isPause = false;
 		Menu2.isPlay = false;
-		typeof(AdsManager).GetField("Rnd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
+		typeof(AdsManager).GetField("nextAd", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
 		Engine.builder = Scenes.Build;
 		Console.SetOut(output);
 	}
