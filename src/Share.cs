@@ -20,9 +20,9 @@ using UnityEngine;
 	public static void share(){
 		// Gets an object through the static "instance" accessor of the plugin class and calls its
 		// ShareOnClick method.
-		AndroidJavaClass UnityPlayer = new AndroidJavaClass ("com.drasadex.commandostrike.Plugins");
-		AndroidJavaObject currentActivity = UnityPlayer.CallStatic<AndroidJavaObject> ("instance");
-		currentActivity.Call ("ShareOnClick");
+		AndroidJavaClass Plugins = new AndroidJavaClass ("com.drasadex.commandostrike.Plugins");
+		AndroidJavaObject plugin = Plugins.CallStatic<AndroidJavaObject> ("instance");
+		plugin.Call ("ShareOnClick");
 
 	}
 	public static void leadBolt(){
