@@ -49,7 +49,7 @@ public class EnemyPositioning : MonoBehaviour {
 		
         // Move me in our facing direction, based on our speed and time
         Vector3 velocity = me.TransformDirection(0, 0, localSpeed);
-		rigidbody.MovePosition(new Vector3(rigidbody.position.x , rigidbody.position.y , rigidbody.position.z ) + velocity * Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 		model.animation.Play(moveAnim.name);
 		
 		

@@ -29,7 +29,7 @@ public class HeliInstantiate : MonoBehaviour {
         if(isHeliInstantiate==false)
         {
             isHeliInstantiate=true;
-            Transform instantiatedHeli= Instantiate(heli,heliStartPosition[randomHeliPosition].transform.position,Quaternion.identity)as Transform;
+            Instantiate(heli,heliStartPosition[randomHeliPosition].transform.position,Quaternion.identity);
            
         }
     }

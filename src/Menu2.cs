@@ -22,8 +22,8 @@ public class Menu2 : MonoBehaviour
 	/// Captured at construction, so a later resolution or orientation change does not resize the
 	/// layout.
 	/// </summary>
-	float SW = (float)Screen.width;
-	float SH = (float)Screen.height;
+	float SW = Screen.width;
+	float SH = Screen.height;
 	
 	public Share shareClass;	
 	public int playerHealth;
